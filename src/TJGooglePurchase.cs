@@ -30,7 +30,7 @@ public class TJGooglePurchase : MonoBehaviour {
         }
     }
 
-    void Destroy()
+    void OnDestroy()
     {
         switch (Application.platform)
         {
