@@ -1,6 +1,5 @@
 using System.IO;
 using System.Net;
-using System.Net.Http;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.Json;
@@ -50,7 +49,7 @@ public class AnalyticsTests {
 
         var receiver = new TcpListener(IPAddress.Loopback, 0);
         receiver.Start();
-        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)receiver.LocalEndpoint).Port);
+        Scene.SendReportsTo(receiver);
         var received = Task.Run(() => Receive(receiver));
         TJReYunAPI.Event("shop_open");
         var request = await received;

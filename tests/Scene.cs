@@ -17,12 +17,18 @@ public static class Scene {
     {
         var closed = new TcpListener(IPAddress.Loopback, 0);
         closed.Start();
-        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)closed.LocalEndpoint).Port);
+        SendReportsTo(closed);
         closed.Stop();
         var output = new StringWriter();
         Console.SetOut(output);
         Application.platform = platform;
         SceneManager.LoadScene(Program.FirstScene());
         return output;
+    }
+
+    // Makes the receiver on this machine the proxy through which ReYun's reports go.
+    public static void SendReportsTo(TcpListener receiver)
+    {
+        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)receiver.LocalEndpoint).Port);
     }
 }
