@@ -24,7 +24,7 @@ public class TJAppsFlyer : MonoBehaviour {
                 TJAppsFlyer_Init(appKey, TJAPP.AppId);
                 break;
             case RuntimePlatform.Android:
-                AJC.CallStatic("Init", appKey, "com.renrirel.ballz");
+                AJC.CallStatic("Init", appKey, TJAPP.AppId);
                 break;
         }
     }

@@ -23,6 +23,7 @@ public class TJReYunAPI : MonoBehaviour {
         } else {
             Debug.Log (www.error);
         }
+        www.Dispose ();
     }
 
 	/// <summary>

@@ -64,7 +64,7 @@ namespace UnityEngine
         }
     }
 
-    public class WWW
+    public class WWW : IDisposable
     {
         public string text;
         public string error;
@@ -93,6 +93,11 @@ namespace UnityEngine
             {
                 error = e.GetBaseException().Message;
             }
+        }
+
+        public void Dispose()
+        {
+            Console.WriteLine("WWW Dispose");
         }
     }
 

@@ -60,7 +60,7 @@ public class AnalyticsTests {
         Assert.Equal(SystemInfo.deviceUniqueIdentifier, body.GetProperty("who").GetString());
         Assert.Equal("shop_open", body.GetProperty("what").GetString());
         Assert.Equal(SystemInfo.deviceUniqueIdentifier, body.GetProperty("context").GetProperty("deviceid").GetString());
-        Assert.EndsWith("received\n", output.ToString());
+        Assert.EndsWith("received\nWWW Dispose\n", output.ToString());
 
         SceneManager.UnloadScene();
         TJReYunAPI.Event("after_unload");

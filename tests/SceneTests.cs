@@ -9,7 +9,7 @@ public class SceneTests {
         var output = Scene.Load(RuntimePlatform.Android).ToString();
         Assert.Contains("BuglyAgent.InitWithAppId bugly-android-id", output);
         Assert.Contains("Umeng.Analytics.StartWithAppKeyAndChannelId umeng-android-key example", output);
-        Assert.Contains("com.tj.sdk.TJAppsFlyer.Init(appsflyer-key, com.renrirel.ballz)", output);
+        Assert.Contains("com.tj.sdk.TJAppsFlyer.Init(appsflyer-key, com.example.game)", output);
         Assert.Contains("com.tj.sdk.TJHolaAnalysis.GAPLog()", output);
         Assert.Contains("com.tj.sdk.TJGooglePlay.Init()", output);
         Assert.Contains("com.tj.sdk.TJGooglePurchase.SetRestoreList(0, [remove_ads])", output);
