@@ -25,7 +25,7 @@ public class TJGooglePurchase : MonoBehaviour {
         {
             case RuntimePlatform.Android:
                 AJC.CallStatic("Init", new object[] { base64PublicKey});
-                AJC.CallStatic("SetRestoreList", new object[] { (int)0,restoreList });
+                AJC.CallStatic("SetRestoreList", new object[] { 0,restoreList });
                 break;
         }
     }
