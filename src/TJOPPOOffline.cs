@@ -21,20 +21,20 @@ public class TJOPPOOffline : MonoBehaviour {
 	//Unity回调方法
 	public void TJOPPOOffline_OnPayCallBack(string param) {
 		Debug.Log ("param = "+ param);
-		string[] gets=param.Split('|');
-        switch (gets[0])
+		string[] args=param.Split('|');
+        switch (args[0])
 	    {
 		   case "Success":
-			 CallBackManager.Get(gets[1], true).Run(PayResult.支付成功.ToString());
+			 CallBackManager.Get(args[1], true).Run(PayResult.支付成功.ToString());
 	         break;
 		   case "Failure":
-			 CallBackManager.Get(gets[1], true).Run(PayResult.支付失败.ToString());
+			 CallBackManager.Get(args[1], true).Run(PayResult.支付失败.ToString());
 		     break;
 		    case "Cancel":
-			 CallBackManager.Get(gets[1], true).Run(PayResult.支付取消.ToString());
+			 CallBackManager.Get(args[1], true).Run(PayResult.支付取消.ToString());
 		     break;
 		    case "Operator":
-			 CallBackManager.Get(gets[1], true).Run(PayResult.运营商支付.ToString());
+			 CallBackManager.Get(args[1], true).Run(PayResult.运营商支付.ToString());
 		     break;
          }
 	}
